@@ -149,7 +149,7 @@ namespace SelteTro.ArticleExport
                 if (result == DialogResult.Yes)
                 {
                     // Startar om appen och installerar den nya versionen direkt.
-                    mgr.ApplyUpdatesAndRestart();
+                    mgr.ApplyUpdatesAndRestart(newVersion);
                 }
             }
             catch (Exception ex)
