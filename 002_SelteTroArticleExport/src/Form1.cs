@@ -258,7 +258,7 @@ public partial class Form1 : Form
         var filePath = GetCsvExportFilePath("Specter");
         WriteLine($"Exporterar fil till '{filePath}'");
 
-        using (var writer = new StreamWriter(filePath, false, System.Text.Encoding.UTF8))
+        using (var writer = new StreamWriter(filePath, false, System.Text.Encoding.GetEncoding("windows-1252")))
         {
             // Decimal fields are formatted by the machine's current culture. Under Swedish
             // settings, 12.5 is written as 12,5, so the delimiter is set to ";" to keep fields

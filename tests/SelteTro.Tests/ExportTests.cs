@@ -85,7 +85,7 @@ public class ExportTests
             new[] { Article("AD", "A1"), Article("X", "A2") },
             new[] { Article("P", "B1") });
 
-        var lines = File.ReadAllLines(file);
+        var lines = File.ReadAllLines(file, System.Text.Encoding.GetEncoding("windows-1252"));
 
         Assert.Equal("Artikelnummer;Benämning;Artikeltyp;Artikelgrupp id;Enhet id;Inaktiverad;Tillverkningsland;"
             + "Benämning (Engelska);Leverantör id;Leverantör Artikelnummer;Leverantörs inköpspris;Försäljningspris ex moms;"
@@ -93,5 +93,7 @@ public class ExportTests
         var fields = lines.Skip(1).Select(line => line.Split(';')).ToList();
         Assert.Equal(new[] { "A1", "A2", "B1" }, fields.Select(f => f[0]));
         Assert.Equal(new[] { "1", "0", "0" }, fields.Select(f => f[5]));
+        // windows-1252 as configured: no byte order mark, and "ä" is the one byte E4.
+        Assert.Equal(new byte[] { (byte)'A', 0xE4 }, File.ReadAllBytes(file).Where(b => b == 'A' || b > 0x7F).Take(2));
     }
 }

@@ -111,6 +111,19 @@ public class MatchTests
     }
 
     [Fact]
+    public void PriceListWithoutPriceColumnStillUpdatesAndSavesTheRegister()
+    {
+        var row = PriceListRow("LEV1", "", "Nytt namn", "");
+        row.Remove("Price");
+
+        var (log, copy) = Match(new[] { Article("LEV1", "Namn", 10) }, new[] { row });
+
+        Assert.DoesNotContain("Fel:", log);
+        Assert.Equal("Nytt namn", copy!.Cells[FirstArticleRow, 7].Value);
+        Assert.Equal(10.0, copy.Cells[FirstArticleRow, 17].Value);
+    }
+
+    [Fact]
     public void UnknownSheetIsReportedAndNothingIsWritten()
     {
         var (log, copy) = Match(new[] { Article("LEV1", "Namn", 10) }, new[] { PriceListRow("LEV1", "", "Namn", "10,00") },

@@ -173,7 +173,9 @@ namespace SelteTro.ArticleRegister.Workers
                         worksheet.Cells[i, 11].Value = newEan;
                     }
 
-                    var price = row.Price as string;
+                    // A price list without a Price column reads as a null price.
+                    var rowPrice = HasProperty(row, "Price") ? row.Price : null;
+                    var price = rowPrice as string;
                     double packPrice;
                     decimal priceNum;
                     // A price that is a blank string only logs "no price". Column 17 and the
@@ -183,11 +185,11 @@ namespace SelteTro.ArticleRegister.Workers
                     {
                         ReportProgress(ProgressPercentage(), $"{(article ?? sName)}: Inget pris.");
                     }
-                    else if ((!TryToDoubleSwedish(row.Price, out packPrice))
+                    else if ((!TryToDoubleSwedish(rowPrice, out packPrice))
                         || !PricesEqual(packPrice, regPrice, 0.001))
                     {
-                        arMatch += $"'{regPrice}' -> '{row.Price}' ";
-                        if (TryParseDecimalSwedish(row.Price?.ToString() ?? "", out priceNum))
+                        arMatch += $"'{regPrice}' -> '{rowPrice}' ";
+                        if (TryParseDecimalSwedish(rowPrice?.ToString() ?? "", out priceNum))
                         {
                             worksheet.Cells[i, 17].Value = priceNum;
                         }

@@ -16,7 +16,7 @@ namespace SelteTro.ArticleRegister.Workers
         {
             // Scans only rows after lastRow up to the sheet's used range; a null Dimension (empty
             // sheet) skips the loop.
-            for (int i = lastRow + 1; i <= (worksheet.Dimension?.Rows ?? 0); i++)
+            for (int i = lastRow + 1; i <= (worksheet.Dimension?.End.Row ?? 0); i++)
             {
                 if (IsRowContainingText(worksheet, i, "SLUT"))
                     return i;
@@ -27,7 +27,7 @@ namespace SelteTro.ArticleRegister.Workers
         }
         private bool IsRowContainingText(ExcelWorksheet worksheet, int rowIndex, string text)
         {
-            for (int i = 1; i <= (worksheet.Dimension?.Columns ?? 0); i++)
+            for (int i = 1; i <= (worksheet.Dimension?.End.Column ?? 0); i++)
             {
                 // A cell matches only when its whole text equals the marker, ignoring case; "SLUT
                 // PRIS" does not count.
