@@ -85,7 +85,8 @@ public class ExportTests
             new[] { Article("AD", "A1"), Article("X", "A2") },
             new[] { Article("P", "B1") });
 
-        var lines = File.ReadAllLines(file, System.Text.Encoding.GetEncoding("windows-1252"));
+        var windows1252 = System.Text.Encoding.GetEncoding("windows-1252");
+        var lines = File.ReadAllLines(file, windows1252);
 
         Assert.Equal("Artikelnummer;Benämning;Artikeltyp;Artikelgrupp id;Enhet id;Inaktiverad;Tillverkningsland;"
             + "Benämning (Engelska);Leverantör id;Leverantör Artikelnummer;Leverantörs inköpspris;Försäljningspris ex moms;"
@@ -93,7 +94,8 @@ public class ExportTests
         var fields = lines.Skip(1).Select(line => line.Split(';')).ToList();
         Assert.Equal(new[] { "A1", "A2", "B1" }, fields.Select(f => f[0]));
         Assert.Equal(new[] { "1", "0", "0" }, fields.Select(f => f[5]));
-        // windows-1252 as configured: no byte order mark, and "ä" is the one byte E4.
-        Assert.Equal(new byte[] { (byte)'A', 0xE4 }, File.ReadAllBytes(file).Where(b => b == 'A' || b > 0x7F).Take(2));
+        // windows-1252 as configured: no byte order mark before the header, and "ä" is one byte.
+        var start = windows1252.GetBytes("Artikelnummer;Benämning");
+        Assert.Equal(start, File.ReadAllBytes(file).Take(start.Length));
     }
 }
