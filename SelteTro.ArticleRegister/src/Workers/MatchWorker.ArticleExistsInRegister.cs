@@ -12,12 +12,12 @@ public partial class MatchWorker : BackgroundWorker
     {
         var articleNumber = GetPropertyValue(priceItem, "ArticleNumber");
         var altArticleNumber = GetPropertyValue(priceItem, "AltArticleNumber");
-        var eAN = GetPropertyValue(priceItem, "EAN");
+        var ean = GetPropertyValue(priceItem, "EAN");
 
         // Blank codes are skipped so an empty field never matches an empty register entry; any one
         // code matching is enough, checked in order.
         return (!string.IsNullOrEmpty(articleNumber) && articleRegisterSet.Contains(articleNumber))
             || (!string.IsNullOrEmpty(altArticleNumber) && articleRegisterSet.Contains(altArticleNumber))
-            || (!string.IsNullOrEmpty(eAN) && articleRegisterSet.Contains(eAN));
+            || (!string.IsNullOrEmpty(ean) && articleRegisterSet.Contains(ean));
     }
 }

@@ -9,7 +9,7 @@ using OfficeOpenXml;
 namespace SelteTro.ArticleRegister.Workers
 {
     /// <summary>
-    /// Background worker that matches a packing list against an article register spreadsheet.
+    /// Background worker that matches a price list against an article register spreadsheet.
     /// </summary>
     public partial class MatchWorker : BackgroundWorker
     {
@@ -26,21 +26,21 @@ namespace SelteTro.ArticleRegister.Workers
                 }
 
                 var articleRegisterPath = parameters.Item1;
-                var packingListPath = parameters.Item2;
+                var priceListPath = parameters.Item2;
                 var sheetName = parameters.Item3;
-                var originalOrderMode = parameters.Item4;
-                var inactiveAsterix = parameters.Item5;
+                var addMissingArticles = parameters.Item4;
+                var inactiveAsterisk = parameters.Item5;
 
                 ReportProgress(0, $"Matching mot blad '{sheetName}'");
 
-                // Load packing list from MiniExcel into a dictionary keyed by article number
-                var rawPackingRows = MiniExcel.Query(packingListPath, true).ToList();
+                // Load price list from MiniExcel into a dictionary keyed by article number
+                var priceListRows = MiniExcel.Query(priceListPath, true).ToList();
                 // Keys compare ordinal and case-insensitive, so "ab12" and "AB12" hit the same
                 // price-list row.
-                var packingListByArticle = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);  // ArticleNumber → row
-                var packingListByAlt     = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);  // AltArticleNumber → row
-                var packingListByEan     = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);  // EAN → row
-                foreach (var row in rawPackingRows)
+                var priceListByArticle = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);  // ArticleNumber → row
+                var priceListByAlt     = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);  // AltArticleNumber → row
+                var priceListByEan     = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);  // EAN → row
+                foreach (var row in priceListRows)
                 {
                     var an  = GetPropertyValue(row, "ArticleNumber");
                     var alt = GetPropertyValue(row, "AltArticleNumber");
@@ -48,12 +48,12 @@ namespace SelteTro.ArticleRegister.Workers
                     // Only the first price-list row for a key is kept, so a later duplicate
                     // ArticleNumber, AltArticleNumber or EAN is ignored. Empty keys are never
                     // indexed.
-                    if (!string.IsNullOrEmpty(an)  && !packingListByArticle.ContainsKey(an))  { packingListByArticle[an] = row; }
-                    if (!string.IsNullOrEmpty(alt) && !packingListByAlt.ContainsKey(alt))     { packingListByAlt[alt]     = row; }
-                    if (!string.IsNullOrEmpty(ean) && !packingListByEan.ContainsKey(ean))     { packingListByEan[ean]     = row; }
+                    if (!string.IsNullOrEmpty(an)  && !priceListByArticle.ContainsKey(an))  { priceListByArticle[an] = row; }
+                    if (!string.IsNullOrEmpty(alt) && !priceListByAlt.ContainsKey(alt))     { priceListByAlt[alt]     = row; }
+                    if (!string.IsNullOrEmpty(ean) && !priceListByEan.ContainsKey(ean))     { priceListByEan[ean]     = row; }
                 }
 
-                ReportProgress(0, $"Läst {rawPackingRows.Count} artikelnummer från prislistan.");
+                ReportProgress(0, $"Läst {priceListRows.Count} artikelnummer från prislistan.");
 
                 // Open the article register file (the file to be updated)
                 using var package = new ExcelPackage(new FileInfo(articleRegisterPath), true);
@@ -97,7 +97,7 @@ namespace SelteTro.ArticleRegister.Workers
 
                     var article = worksheet.Cells[i, 5].Value?.ToString();
                     var sName = worksheet.Cells[i, 6].Value?.ToString();
-                    var store2 = worksheet.Cells[i, 7].Value?.ToString();
+                    var description = worksheet.Cells[i, 7].Value?.ToString();
 
                     TryToDoubleSwedish(worksheet.Cells[i, 17].Value, out var regPrice);
 
@@ -114,11 +114,11 @@ namespace SelteTro.ArticleRegister.Workers
                     // Lookup order decides which price-list row wins when several could match:
                     // column 5 against ArticleNumber, then AltArticleNumber, then column 6 against
                     // both, and EAN only as a last resort.
-                    if (!string.IsNullOrEmpty(article) && packingListByArticle.TryGetValue(article, out var _row)) { row = _row; }
-                    else if (!string.IsNullOrEmpty(article) && packingListByAlt.TryGetValue(article, out _row))    { row = _row; }
-                    else if (!string.IsNullOrEmpty(sName)   && packingListByArticle.TryGetValue(sName, out _row))  { row = _row; }
-                    else if (!string.IsNullOrEmpty(sName)   && packingListByAlt.TryGetValue(sName, out _row))      { row = _row; }
-                    else if (!string.IsNullOrEmpty(ean)     && packingListByEan.TryGetValue(ean, out _row))        { row = _row; }
+                    if (!string.IsNullOrEmpty(article) && priceListByArticle.TryGetValue(article, out var _row)) { row = _row; }
+                    else if (!string.IsNullOrEmpty(article) && priceListByAlt.TryGetValue(article, out _row))    { row = _row; }
+                    else if (!string.IsNullOrEmpty(sName)   && priceListByArticle.TryGetValue(sName, out _row))  { row = _row; }
+                    else if (!string.IsNullOrEmpty(sName)   && priceListByAlt.TryGetValue(sName, out _row))      { row = _row; }
+                    else if (!string.IsNullOrEmpty(ean)     && priceListByEan.TryGetValue(ean, out _row))        { row = _row; }
 
                     if (row == null)
                     {
@@ -131,7 +131,7 @@ namespace SelteTro.ArticleRegister.Workers
 
                     // Discontinued descriptions mark "AD" only when the flag is set. Otherwise
                     // such rows are compared like active ones.
-                    if (inactiveAsterix && HasDiscontinuedDescription(row))
+                    if (inactiveAsterisk && HasDiscontinuedDescription(row))
                     {
                         worksheet.Cells[i, 2].Value = "AD";
                         ReportProgress(ProgressPercentage(), $"{(article ?? sName)}: AD (prislistans DescriptionSV/DescriptionEN innehåller *)");
@@ -143,18 +143,18 @@ namespace SelteTro.ArticleRegister.Workers
                     var newStatus = string.Empty;
                     var arMatch = string.Empty;
 
-                    // Normalize names / options using packing list values
-                    var newSName = (string)GetPropertyValue(row, "DescriptionSV");
+                    // Normalize names / options using price list values
+                    var newDescription = (string)GetPropertyValue(row, "DescriptionSV");
                     // DescriptionEN is used as the release date source.
                     var releaseDate = (string)GetPropertyValue(row, "DescriptionEN");
                     var newEan = (string)GetPropertyValue(row, "EAN");
 
                     // The comparison is ordinal and case-sensitive, so a change in letter case
                     // alone still rewrites column 7 and adds "A".
-                    if (!string.IsNullOrEmpty(newSName) && newSName != store2)
+                    if (!string.IsNullOrEmpty(newDescription) && newDescription != description)
                     {
-                        arMatch += $"'{store2}' -> '{newSName}' ";
-                        worksheet.Cells[i, 7].Value = newSName;
+                        arMatch += $"'{description}' -> '{newDescription}' ";
+                        worksheet.Cells[i, 7].Value = newDescription;
                         newStatus += "A";
                     }
 
@@ -208,11 +208,11 @@ namespace SelteTro.ArticleRegister.Workers
                 }
 
                 // Added rows:
-                if (originalOrderMode)
+                if (addMissingArticles)
                 {
                     ReportProgress(100, "Skapar nya rader för saknade artiklar..");
-                    // Find packing list rows not already referenced by ArticleNumber or AltArticleNumber in worksheet
-                    var newRows = rawPackingRows
+                    // Find price list rows not already referenced by ArticleNumber or AltArticleNumber in worksheet
+                    var newRows = priceListRows
                         .Where(r =>
                         {
                             var anVal = GetPropertyValue(r, "ArticleNumber")?.ToString();
@@ -241,7 +241,7 @@ namespace SelteTro.ArticleRegister.Workers
                             ++r;
                             var anNum = GetPropertyValue(anRow, "AltArticleNumber");
                             var anSName = GetPropertyValue(anRow, "ArticleNumber");
-                            var anStore2 = GetPropertyValue(anRow, "DescriptionSV");
+                            var anDescription = GetPropertyValue(anRow, "DescriptionSV");
                             var anRelease = GetPropertyValue(anRow, "DescriptionEN");
                             var anEan = GetPropertyValue(anRow, "EAN");
                             // Price is read only when the row has that property, so a price list
@@ -253,7 +253,7 @@ namespace SelteTro.ArticleRegister.Workers
                             // AltArticleNumber goes to column 5 and ArticleNumber to column 6.
                             worksheet.Cells[r, 5].Value = anNum;
                             worksheet.Cells[r, 6].Value = anSName;
-                            worksheet.Cells[r, 7].Value = anStore2;
+                            worksheet.Cells[r, 7].Value = anDescription;
                             worksheet.Cells[r, 9].Value = anRelease;
                             worksheet.Cells[r, 11].Value = anEan;
 
@@ -263,21 +263,21 @@ namespace SelteTro.ArticleRegister.Workers
                                 worksheet.Cells[r, 17].Value = parsedPriceNum;
                             }
 
-                            ReportProgress(100, $"Skapar {anSName}/{anNum}, {anStore2}, {price}");
+                            ReportProgress(100, $"Skapar {anSName}/{anNum}, {anDescription}, {price}");
                         }
                     }
                 }
 
-                var s = Path.GetFileNameWithoutExtension(articleRegisterPath);
+                var registerName = Path.GetFileNameWithoutExtension(articleRegisterPath);
                 var dir = new FileInfo(articleRegisterPath)?.Directory?.FullName
                     ?? throw new InvalidOperationException("Unable to determine directory of article register file.");
                 // The copy is named "yyyy-MM-dd HHmm <name>.xlsx" in the register's folder, so the
                 // input file itself is never overwritten. Two runs in the same minute target the
                 // same name.
-                var s1 = Path.Combine(dir, $"{DateTime.Now:yyyy-MM-dd HHmm} {s}.xlsx");
-                ReportProgress(100, "Skapar nytt artikelregister. '" + s1 + "'.");
+                var copyPath = Path.Combine(dir, $"{DateTime.Now:yyyy-MM-dd HHmm} {registerName}.xlsx");
+                ReportProgress(100, "Skapar nytt artikelregister. '" + copyPath + "'.");
                 ReportProgress(100, "Vänta...");
-                package.SaveAs(new FileInfo(s1));
+                package.SaveAs(new FileInfo(copyPath));
             }
             catch (Exception ex)
             {

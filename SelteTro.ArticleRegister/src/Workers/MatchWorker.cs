@@ -97,7 +97,7 @@ namespace SelteTro.ArticleRegister.Workers
                 culture,
                 out result);
         }
-        private bool DescriptionContainsAsterix(string description)
+        private bool DescriptionContainsAsterisk(string description)
         {
             return !string.IsNullOrWhiteSpace(description) &&
                    description.Contains("*", StringComparison.Ordinal);
@@ -112,8 +112,8 @@ namespace SelteTro.ArticleRegister.Workers
             var svalue = GetPropertyValue(priceListItem, "DescriptionSV");
             var engValue = GetPropertyValue(priceListItem, "DescriptionEN");
 
-            return (DescriptionContainsAsterix(svalue) ||
-                    DescriptionContainsAsterix(engValue));
+            return (DescriptionContainsAsterisk(svalue) ||
+                    DescriptionContainsAsterisk(engValue));
         }
         private bool PricesEqual(double? price1, double? price2, double tolerance = 0.001)
         {
