@@ -202,8 +202,7 @@ namespace SelteTro.ArticleRegister.Workers
                     worksheet.Cells[i, 2].Value = newStatus;
                     if (!string.IsNullOrWhiteSpace(newStatus))
                     {
-                        var progress = ProgressPercentage();
-                        ReportProgress(progress, $"{article ?? sName}: {newStatus} {arMatch}");
+                        ReportProgress(ProgressPercentage(), $"{article ?? sName}: {newStatus} {arMatch}");
                     }
                 }
 
@@ -215,7 +214,7 @@ namespace SelteTro.ArticleRegister.Workers
                     var newRows = priceListRows
                         .Where(r =>
                         {
-                            var anVal = GetPropertyValue(r, "ArticleNumber")?.ToString();
+                            var anVal = GetPropertyValue(r, "ArticleNumber");
                             // A price-list row counts as missing only if neither its ArticleNumber
                             // nor its AltArticleNumber is in the register. An empty number counts
                             // as not found, and EAN is not checked here.
@@ -223,7 +222,7 @@ namespace SelteTro.ArticleRegister.Workers
                         })
                         .Where(r =>
                         {
-                            var altVal = GetPropertyValue(r, "AltArticleNumber")?.ToString();
+                            var altVal = GetPropertyValue(r, "AltArticleNumber");
                             return string.IsNullOrEmpty(altVal) || !articleRegisterSet.Contains(altVal);
                         })
                         .ToList();
@@ -233,9 +232,8 @@ namespace SelteTro.ArticleRegister.Workers
                         // r starts one above endRow and is incremented before each write, so the
                         // first new row lands at endRow. The row that was at endRow is pushed down
                         // by newRows.Count rows.
-                        var insertRow = endRow - 1;  // New rows are inserted before the last row 'SLUT'
                         worksheet.InsertRow(endRow, newRows.Count, 13); // styles are copied from row 13
-                        var r = insertRow;
+                        var r = endRow - 1;  // New rows are inserted before the last row 'SLUT'
                         foreach (var anRow in newRows)
                         {
                             ++r;
@@ -269,7 +267,7 @@ namespace SelteTro.ArticleRegister.Workers
                 }
 
                 var registerName = Path.GetFileNameWithoutExtension(articleRegisterPath);
-                var dir = new FileInfo(articleRegisterPath)?.Directory?.FullName
+                var dir = new FileInfo(articleRegisterPath).Directory?.FullName
                     ?? throw new InvalidOperationException("Unable to determine directory of article register file.");
                 // The copy is named "yyyy-MM-dd HHmm <name>.xlsx" in the register's folder, so the
                 // input file itself is never overwritten. Two runs in the same minute target the

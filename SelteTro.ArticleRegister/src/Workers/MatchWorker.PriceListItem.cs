@@ -35,8 +35,7 @@ public partial class MatchWorker : BackgroundWorker
 
             // För vanliga .NET-objekt
             var propInfo = type.GetProperty(propertyName);
-            var value2 = propInfo?.GetValue(obj);
-            return value2?.ToString();
+            return propInfo?.GetValue(obj)?.ToString();
         }
         catch
         {
