@@ -76,11 +76,11 @@ public partial class Form1 : Form
             if (string.IsNullOrWhiteSpace(sheetName))
                 continue;
 
-            var andAddress = GetAndRowAddress(sheetName);
+            var endAddress = GetEndRowAddress(sheetName);
             // Article rows start at A12 and end above the "SLUT" row. Only rows whose B contains
             // "P", case-insensitive, become customer prices.
             foreach (var row in MiniExcel.QueryRange(
-                         _articleRegisterFilePath, startCell: "A12", endCell: andAddress, sheetName: sheetName).ToList()
+                         _articleRegisterFilePath, startCell: "A12", endCell: endAddress, sheetName: sheetName).ToList()
                          .Where(x => !string.IsNullOrWhiteSpace(x.B) && (x.B as string)?.ToUpper().Contains("P")))
             {
                 // Price is AD reduced by 20%; for example, 100 becomes 80.
@@ -111,16 +111,16 @@ public partial class Form1 : Form
     /// just above the marker. For example, "SLUT" on sheet row 50 with last column BN gives "BN49".
     /// Returns null when no cell holds "SLUT".
     /// </summary>
-    private string? GetAndRowAddress(string sheetName)
+    private string? GetEndRowAddress(string sheetName)
     {
         var itemData = MiniExcel.Query(_articleRegisterFilePath, startCell: "A1", sheetName: sheetName).Cast<IDictionary<string, object>>();
         var columns = MiniExcel.GetColumns(_articleRegisterFilePath, startCell: "A1", sheetName: sheetName);
-        var andAddressRow = itemData.SelectMany((x, i) =>
+        var endAddressRow = itemData.SelectMany((x, i) =>
             x.Select(r => new { row = i, r }).Where(e => e.r.Value is string && e.r.Value as string == "SLUT")).FirstOrDefault();
-        if (andAddressRow == null)
+        if (endAddressRow == null)
             return null;
 
-        return $"{columns.Last()}{andAddressRow.row}";
+        return $"{columns.Last()}{endAddressRow.row}";
     }
 
     /// <summary>
@@ -168,10 +168,10 @@ public partial class Form1 : Form
             if (string.IsNullOrWhiteSpace(sheetName))
                 continue;
 
-            var andAddress = GetAndRowAddress(sheetName);
+            var endAddress = GetEndRowAddress(sheetName);
             // Every row with a non-blank B becomes a product, whatever its status.
             foreach (var row in MiniExcel.QueryRange(
-                         _articleRegisterFilePath, startCell: "A12", endCell: andAddress, sheetName: sheetName).ToList()
+                         _articleRegisterFilePath, startCell: "A12", endCell: endAddress, sheetName: sheetName).ToList()
                          .Where(x => !string.IsNullOrWhiteSpace(x.B)))
             {
                 // Uses the deepest filled category level, searching from BM back to BI, and keeps
@@ -221,9 +221,9 @@ public partial class Form1 : Form
             if (string.IsNullOrWhiteSpace(sheetName))
                 continue;
 
-            var andAddress = GetAndRowAddress(sheetName);
+            var endAddress = GetEndRowAddress(sheetName);
             foreach (var row in MiniExcel.QueryRange(
-                         _articleRegisterFilePath, startCell: "A12", endCell: andAddress, sheetName: sheetName).ToList()
+                         _articleRegisterFilePath, startCell: "A12", endCell: endAddress, sheetName: sheetName).ToList()
                          .Where(x => !string.IsNullOrWhiteSpace(x.B)))
             {
                 // Here only "AD" marks the item inactive; "X" stays active, unlike the PS product
@@ -240,7 +240,7 @@ public partial class Form1 : Form
                     Description = $"{row.G}",
                     DescriptionEN = $"{row.I}",
                     Inactive = status == "AD" ? 1 : 0,
-					ResellerDiscoutPrice = Convert.ToDecimal(row.Y),
+					ResellerDiscountPrice = Convert.ToDecimal(row.Y),
                     ResellerPriceExVat = Convert.ToDecimal(row.AG),
 					ResellerPriceIncVat = Convert.ToDecimal(row.AJ),
 					RetailPriceExVat = Convert.ToDecimal(row.AB),

@@ -83,12 +83,8 @@ public class SpecterItem
         get; set;
     }
 
-    /// <summary>
-    /// The property name is misspelled but the column header comes from the attribute, so the
-    /// output is unaffected.
-    /// </summary>
     [Name("Rabattpris (ÅF)")]
-    public decimal ResellerDiscoutPrice
+    public decimal ResellerDiscountPrice
     {
         get; set;
     }
