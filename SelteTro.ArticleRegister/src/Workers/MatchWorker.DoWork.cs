@@ -176,7 +176,7 @@ namespace SelteTro.ArticleRegister.Workers
                     // A price list without a Price column reads as a null price.
                     var rowPrice = HasProperty(row, "Price") ? row.Price : null;
                     var price = rowPrice as string;
-                    double packPrice;
+                    double priceListPrice;
                     decimal priceNum;
                     // A price that is a blank string only logs "no price". Column 17 and the
                     // status are left alone. A null or non-string price falls through to the parse
@@ -185,8 +185,8 @@ namespace SelteTro.ArticleRegister.Workers
                     {
                         ReportProgress(ProgressPercentage(), $"{(article ?? sName)}: Inget pris.");
                     }
-                    else if ((!TryToDoubleSwedish(rowPrice, out packPrice))
-                        || !PricesEqual(packPrice, regPrice, 0.001))
+                    else if ((!TryToDoubleSwedish(rowPrice, out priceListPrice))
+                        || !PricesEqual(priceListPrice, regPrice, 0.001))
                     {
                         arMatch += $"'{regPrice}' -> '{rowPrice}' ";
                         if (TryParseDecimalSwedish(rowPrice?.ToString() ?? "", out priceNum))
